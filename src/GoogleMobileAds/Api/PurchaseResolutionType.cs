@@ -1,0 +1,5 @@
+namespace GoogleMobileAds.Api
+{
+    public enum PurchaseResolutionType
+    { Failure, Success, Cancelled, InvalidProduct }
+}
