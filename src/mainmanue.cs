@@ -18,6 +18,7 @@ public class mainmanue : MonoBehaviour {
 
     public void ShowUnityAdd()
     {
+        AdsScript.AdsScriptIns._ADUnityShow();
     }
 
 }
