@@ -119,7 +119,6 @@ namespace UnityEngine
             if (!objects.Contains(doomed))
                 return;
             objects.RemoveAll(o => o.IsUnder(doomed));
-            Refresh();
             Debug.Log(doomed.name + " destroyed");
         }
     }
