@@ -305,7 +305,7 @@ public class GameManager : MonoBehaviour {
     public void OnNextClicked()
     {
         SOundManager.Instance.btnClickSOund();
-        if (PlayerPrefs.GetInt("Level_no") < 10)
+        if (PlayerPrefs.GetInt("current") < 10)
         {
             if (PlayerPrefs.GetInt("current") >= PlayerPrefs.GetInt("Level_no"))
             {
@@ -323,7 +323,7 @@ public class GameManager : MonoBehaviour {
         }
         else
         {
-            PlayerPrefs.SetInt("Level_no", 1);
+            PlayerPrefs.SetInt("current", 1);
             PlayerPrefs.Save();
         }
         Application.LoadLevel(1);

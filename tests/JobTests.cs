@@ -114,16 +114,21 @@ public class JobTests
     }
 
     [Fact]
-    public void LevelNoIsRaisedOnlyWhenHigherAndGoesBackToOneAfterLevelTen()
+    public void LevelNoIsRaisedOnlyWhenHigherAndKeptAfterAllAreOpen()
     {
         PlayerPrefs.SetInt("Level_no", 5);
         Run("GUIManager.OnLevelClicked 2");
         Assert.Equal(5, PlayerPrefs.GetInt("Level_no"));
         Assert.Equal(2, PlayerPrefs.GetInt("current"));
         PlayerPrefs.SetInt("Level_no", 10);
+        Play(4);
+        Run("GameManager.OnNextClicked");
+        Assert.Equal(5, PlayerPrefs.GetInt("current"));
+        Assert.Equal(10, PlayerPrefs.GetInt("Level_no"));
         Play(10);
         Run("GameManager.OnNextClicked");
-        Assert.Equal(1, PlayerPrefs.GetInt("Level_no"));
+        Assert.Equal(1, PlayerPrefs.GetInt("current"));
+        Assert.Equal(10, PlayerPrefs.GetInt("Level_no"));
     }
 
     [Fact]
