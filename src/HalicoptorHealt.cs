@@ -47,7 +47,7 @@ public class HalicoptorHealt : MonoBehaviour
         Health_canvas.SetActive(true);
         Debug.Break();
         if (health.fillAmount > 0)
-            health.fillAmount -= (health.fillAmount * amount) / 1000;
+            health.fillAmount -= amount / 1000;
         else
         {
             health.fillAmount = 0;

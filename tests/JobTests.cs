@@ -235,6 +235,11 @@ public class JobTests
         Play(8);
         Assert.Contains("HelicopterBar fill 0\n", Run("HalicoptorHealt.ApplyDamage 1000"));
         Assert.Contains("Helicopter CreateExplosion on", Run("HalicoptorHealt.ApplyDamage 1"));
+        Play(8);
+        string hits = "";
+        for (int hit = 0; hit < 12; hit++)
+            hits += Run("HalicoptorHealt.ApplyDamage 100");
+        Assert.Contains("Helicopter ExplosiveObject on", hits);
     }
 
     [Fact]
