@@ -106,7 +106,7 @@ public class GameManager : MonoBehaviour {
         //Activate and deactivate menu screens depending on the state
 
         //for keyboard back button functionality in android
-        if ((Input.GetKey(KeyCode.Escape)))
+        if ((Input.GetKeyDown(KeyCode.Escape)))
         {
             if (CurrentState == MainState.game)
             {

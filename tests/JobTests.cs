@@ -205,7 +205,9 @@ public class JobTests
         Assert.Contains("PlayScreen shown", Run("GameManager.ResumeClicked"));
         Assert.Equal(1, Time.timeScale);
         Run("GameManager.OnPausedClicked");
-        Assert.Contains("PlayScreen shown", Run("key Escape"));
+        string held = Run("key Escape", "key Escape");
+        Assert.Contains("PlayScreen shown", held);
+        Assert.DoesNotContain("scene 0 loaded", held);
         Assert.Contains("scene 1 loaded", Run("GameManager.RestartClicked"));
         string home = Run("GameManager.HomeClicked");
         Assert.Contains("ad: Unity video", home);

@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static double time;
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Timer> timers = new List<Timer>();
-        internal static HashSet<KeyCode> held = new HashSet<KeyCode>();
+        internal static HashSet<KeyCode> held = new HashSet<KeyCode>(), last = new HashSet<KeyCode>();
         static HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>(), live = new HashSet<MonoBehaviour>(), started = new HashSet<MonoBehaviour>();
 
         internal class Timer
@@ -69,6 +69,7 @@ namespace UnityEngine
                     Call(due.target, due.method);
             }
             Phase("LateUpdate");
+            last = new HashSet<KeyCode>(held);
             held.Clear();
             if (pending >= 0)
                 LoadScene(pending);
@@ -136,6 +137,11 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key)
         {
             return Engine.held.Contains(key);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return Engine.held.Contains(key) && !Engine.last.Contains(key);
         }
     }
 
