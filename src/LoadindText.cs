@@ -15,6 +15,11 @@ public class LoadindText : MonoBehaviour
 
     }
 
+    void OnDisable()
+    {
+        CancelInvoke();
+    }
+
     void LActive()
     {
         l.enabled = true;

@@ -82,9 +82,9 @@ namespace UnityEngine
                 bool active = m.gameObject.activeInHierarchy;
                 if (active && awoken.Add(m))
                     Call(m, "Awake");
-                if (!active || !m.enabled)
-                    live.Remove(m);
-                else if (live.Add(m))
+                if ((!active || !m.enabled) && live.Remove(m))
+                    Call(m, "OnDisable");
+                else if (active && m.enabled && live.Add(m))
                     Call(m, "OnEnable");
             }
         }

@@ -131,6 +131,11 @@ namespace UnityEngine
         {
             Engine.timers.Add(new Engine.Timer { target = this, method = methodName, at = Engine.time + time, repeat = repeatRate });
         }
+
+        public void CancelInvoke()
+        {
+            Engine.timers.RemoveAll(t => t.target == this);
+        }
     }
 
     public struct Vector3
