@@ -31,6 +31,7 @@ public class AdsScript : MonoBehaviour {
     {
         if (interstitial.IsLoaded())
             interstitial.Show();
+        interstitial.Destroy();
         RequestInterstitial();
     }
 

@@ -46,5 +46,10 @@ namespace GoogleMobileAds.Api
             Debug.Log("ad: interstitial");
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 }
