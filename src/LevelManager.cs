@@ -38,7 +38,7 @@ public class LevelManager : MonoBehaviour {
         {
             e.SetActive(false);
         }
-        if (level != -1 || level != -1)
+        if (level != -1)
         {
             if (level == 1)
             {
