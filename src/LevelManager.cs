@@ -42,52 +42,52 @@ public class LevelManager : MonoBehaviour {
         {
             if (level == 1)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[0].position, LevelsPlayerPosition[0].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[0].position, LevelsPlayerPosition[0].rotation);
                 LevelsEnimy[0].SetActive(true);
             }
             else if (level == 2)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[1].position, LevelsPlayerPosition[1].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[1].position, LevelsPlayerPosition[1].rotation);
                 LevelsEnimy[1].SetActive(true);
             }
             else if (level == 3)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[2].position, LevelsPlayerPosition[2].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[2].position, LevelsPlayerPosition[2].rotation);
                 LevelsEnimy[2].SetActive(true);
             }
             else if (level == 4)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[3].position, LevelsPlayerPosition[3].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[3].position, LevelsPlayerPosition[3].rotation);
                 LevelsEnimy[3].SetActive(true);
             }
             else if (level == 5)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[4].position, LevelsPlayerPosition[4].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[4].position, LevelsPlayerPosition[4].rotation);
                 LevelsEnimy[4].SetActive(true);
             }
             else if (level == 6)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[5].position, LevelsPlayerPosition[5].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[5].position, LevelsPlayerPosition[5].rotation);
                 LevelsEnimy[5].SetActive(true);
             }
             else if (level == 7)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[6].position, LevelsPlayerPosition[6].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[6].position, LevelsPlayerPosition[6].rotation);
                 LevelsEnimy[6].SetActive(true);
             }
             else if (level == 8)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[7].position, LevelsPlayerPosition[7].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[7].position, LevelsPlayerPosition[7].rotation);
                 LevelsEnimy[7].SetActive(true);
             }
             else if (level == 9)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[8].position, LevelsPlayerPosition[8].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[8].position, LevelsPlayerPosition[8].rotation);
                 LevelsEnimy[8].SetActive(true);
             }
             else if (level == 10)
             {
-                GameObject e = Instantiate(Playerobj, LevelsPlayerPosition[9].position, LevelsPlayerPosition[9].rotation) as GameObject;
+                Instantiate(Playerobj, LevelsPlayerPosition[9].position, LevelsPlayerPosition[9].rotation);
                 LevelsEnimy[9].SetActive(true);
             }
         }
