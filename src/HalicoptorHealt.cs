@@ -28,7 +28,7 @@ public class HalicoptorHealt : MonoBehaviour
             if (health.fillAmount >= 0.08)
             {
                 value = false;
-                health.fillAmount -= ((health.fillAmount * (10)) * 1) * Time.deltaTime;
+                health.fillAmount -= health.fillAmount * 10 * Time.deltaTime;
                 HealthBar = health.fillAmount;
             }
             else
